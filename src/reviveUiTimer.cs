@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// The revive countdown; the revive button removes it so that the countdown stops.
+public class reviveUiTimer : MonoBehaviour {
+}
