@@ -17,6 +17,10 @@ public class Level01
         camera.transform.position = new Vector3(0, 0, -10);
         camera.AddComponent<Camera>().orthographicSize = 5;
 
+        GameObject background = Make("Background", null);
+        background.AddComponent<SpriteRenderer>().sprite = new Sprite(4.8f, 6.4f);
+        background.AddComponent<AutoStretchSprite>().KeepAspectRatio = false;
+
         GameObject player = Make("playerBike", null);
         player.tag = "Player";
         player.transform.position = new Vector3(0, 0, 300);

@@ -9,10 +9,8 @@ public class AutoStretchSprite : MonoBehaviour {
         Resize(KeepAspectRatio);
     }
 	
-	/// <summary>
-	/// Runs every physics step, so the sprite keeps following the camera size while enabled.
-	/// </summary>
-	void FixedUpdate () {
+	// Update is called once per frame
+	void Update () {
         if (ExecuteOnUpdate)
             Resize(KeepAspectRatio);
 	}
@@ -49,9 +47,9 @@ public class AutoStretchSprite : MonoBehaviour {
         }
         else
         {
-            // Uniform scale fitted to the view width; height may overflow or fall short.
+            // Stretched to the view's width and height.
             xy.x = worldScreenWidth / width;
-            xy.y = xy.x;
+            xy.y = worldScreenHeight / height;
         }
         transform.localScale = xy;
     }

@@ -31,6 +31,27 @@ public class JobTests
     Transform Bar(string barClass) => scene.bars.Find(bar => bar.GetType().Name == barClass).transform;
 
     [Fact]
+    public void BackgroundFitsTheViewAndRefitsWhileTimeIsStopped()
+    {
+        AutoStretchSprite background = Object.FindObjectOfType<AutoStretchSprite>();
+        // A 4.8 x 6.4 sprite in a view 17.78 wide and 10 high.
+        Assert.Equal(3.7037f, background.transform.localScale.x, 0.001f);
+        Assert.Equal(1.5625f, background.transform.localScale.y, 0.001f);
+        background.KeepAspectRatio = true;
+        Engine.Frame(Level01.FrameTime);
+        Assert.Equal(3.7037f, background.transform.localScale.x, 0.001f);
+        Assert.Equal(4.9383f, background.transform.localScale.y, 0.001f);
+
+        background.KeepAspectRatio = false;
+        gui.PauseGameButton();
+        Screen.width = 1080;
+        Screen.height = 1920;
+        Engine.Frame(Level01.FrameTime);
+        Assert.Equal(1.1719f, background.transform.localScale.x, 0.001f);
+        Assert.Equal(1.5625f, background.transform.localScale.y, 0.001f);
+    }
+
+    [Fact]
     public void PauseStopsTimeAndBarsUntilResumed()
     {
         scene.Trigger("MagnetPBControl");
