@@ -5,7 +5,7 @@ using UnityEngine;
 public class Level01
 {
     public const float FrameTime = 0.02f;
-    public readonly List<MonoBehaviour> bars = new List<MonoBehaviour>();
+    readonly List<MonoBehaviour> bars = new List<MonoBehaviour>();
 
     public static Level01 Build()
     {
@@ -82,11 +82,16 @@ public class Level01
         return bar;
     }
 
+    public MonoBehaviour Bar(string barClass)
+    {
+        return bars.Find(control => control.GetType().Name == barClass);
+    }
+
     // Shows the bar and sets isActive, as the game's pick-up does, then runs a frame. False when no bar has
     // that class's name.
     public bool Trigger(string barClass)
     {
-        MonoBehaviour bar = bars.Find(control => control.GetType().Name == barClass);
+        MonoBehaviour bar = Bar(barClass);
         if (bar == null) return false;
         bar.gameObject.SetActive(true);
         bar.GetType().GetField("isActive").SetValue(bar, true);

@@ -28,7 +28,7 @@ public class JobTests
         player = GameObject.FindGameObjectWithTag("Player");
     }
 
-    Transform Bar(string barClass) => scene.bars.Find(bar => bar.GetType().Name == barClass).transform;
+    Transform Bar(string barClass) => scene.Bar(barClass).transform;
 
     [Fact]
     public void BackgroundFitsTheViewAndRefitsWhileTimeIsStopped()
