@@ -31,18 +31,16 @@ public class AutoStretchSprite : MonoBehaviour {
 
         if (keepAspect)
         {
-            Vector2 r = new Vector2(width / height, height / width);
-
             // Fits the axis that needs the larger stretch so the other axis covers the view too.
             if (worldScreenWidth / width > worldScreenHeight / height)
             {
                 xy.x = worldScreenWidth / width;
-                xy.y = xy.x * r.y;
+                xy.y = xy.x;
             }
             else
             {
                 xy.y = worldScreenHeight / height;
-                xy.x = xy.y * r.x;
+                xy.x = xy.y;
             }
         }
         else

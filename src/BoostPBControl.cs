@@ -9,7 +9,7 @@ public class BoostPBControl : MonoBehaviour {
 	public float oldTime;
 
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 	   // Counts this bar among the stacked bars; the count drops again when its time runs out.
 	   StaticValue.pbPlacementIndex++;
 	}

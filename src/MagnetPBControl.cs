@@ -8,7 +8,7 @@ public class MagnetPBControl : MonoBehaviour {
 	public float startTime;
 	public float oldTime;
 	
-	void Start () {
+	void OnEnable () {
 		// Stacks this bar above those already shown: index 1, 2 and 3 give y 3, 6 and 9; any other
 		// index keeps the current height.
 		if(StaticValue.pbPlacementIndex==1){

@@ -10,8 +10,8 @@ public class Multiplier2xPBControl : MonoBehaviour {
 	public GamePlayController gpc;
 	
 	// Use this for initialization
-	void Start () {
-		// Looked up once here; the result is kept in gpc.
+	void OnEnable () {
+		// Looked up each time the bar is shown; the result is kept in gpc.
 		gpc = GameObject.FindObjectOfType<GamePlayController>();
 		// Index 1, 2 and 3 place the bar at y 3, 6 and 9 above the earlier bars; index 0 keeps its
 		// position.

@@ -9,7 +9,7 @@ public class NosPBControl : MonoBehaviour {
 	public float oldTime;
 	
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		// Index 1, 2 and 3 stack the bar at y 3, 6 and 9; index 0 keeps its placed height.
 		if(StaticValue.pbPlacementIndex==1){
 			transform.localPosition = new Vector3(transform.localPosition.x,3,transform.localPosition.z);

@@ -9,7 +9,7 @@ public class ShieldPBControl : MonoBehaviour {
 	public float oldTime;
 	
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		// Index 1, 2 and 3 put the bar at y 3, 6 and 9 so it sits above the bars already shown.
 		if(StaticValue.pbPlacementIndex==1){
 			transform.localPosition = new Vector3(transform.localPosition.x,3,transform.localPosition.z);

@@ -40,7 +40,7 @@ public class JobTests
         background.KeepAspectRatio = true;
         Engine.Frame(Level01.FrameTime);
         Assert.Equal(3.7037f, background.transform.localScale.x, 0.001f);
-        Assert.Equal(4.9383f, background.transform.localScale.y, 0.001f);
+        Assert.Equal(3.7037f, background.transform.localScale.y, 0.001f);
 
         background.KeepAspectRatio = false;
         gui.PauseGameButton();
@@ -48,6 +48,11 @@ public class JobTests
         Screen.height = 1920;
         Engine.Frame(Level01.FrameTime);
         Assert.Equal(1.1719f, background.transform.localScale.x, 0.001f);
+        Assert.Equal(1.5625f, background.transform.localScale.y, 0.001f);
+        // Kept to its shape, a tall view takes the height's stretch on both axes.
+        background.KeepAspectRatio = true;
+        Engine.Frame(Level01.FrameTime);
+        Assert.Equal(1.5625f, background.transform.localScale.x, 0.001f);
         Assert.Equal(1.5625f, background.transform.localScale.y, 0.001f);
     }
 

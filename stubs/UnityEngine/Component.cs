@@ -54,14 +54,14 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        internal bool awoken, started;
+        internal bool awoken, onEnableCalled, started;
 
         // No script calls Invoke, so no call is ever pending.
         public void CancelInvoke(string methodName)
         {
         }
 
-        // The host calls a script's Awake, Start, FixedUpdate and Update by name, as Unity does.
+        // The host calls a script's Awake, OnEnable, Start, FixedUpdate and Update by name, as Unity does.
         internal void SendMessage(string methodName)
         {
             GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the host's part, which Unity itself does. It holds the scene's objects and
-// runs frames: Awake, then Start, once on each script of an active object before its first Update, then
-// FixedUpdate (not while time is stopped) and Update; then Time.time moves on by the frame's scaled time.
+// runs frames: Awake, then Start, once on each script of an active object before its first Update, with
+// OnEnable between them each time the object is shown, then FixedUpdate (not while time is stopped) and
+// Update; then Time.time moves on by the frame's scaled time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +15,7 @@ namespace UnityEngine
         public static void Frame(float deltaTime)
         {
             Each(script => { if (!script.awoken) { script.awoken = true; script.SendMessage("Awake"); } });
+            Each(script => { if (!script.onEnableCalled) { script.onEnableCalled = true; script.SendMessage("OnEnable"); } });
             Each(script => { if (!script.started) { script.started = true; script.SendMessage("Start"); } });
             if (Time.timeScale != 0) Each(script => script.SendMessage("FixedUpdate"));
             Each(script => script.SendMessage("Update"));

@@ -24,6 +24,9 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             activeSelf = value;
+            // As in Unity, the scripts of what is hidden get OnEnable again when it is shown.
+            foreach (GameObject hidden in Engine.objects.Where(o => !o.activeInHierarchy))
+                foreach (MonoBehaviour script in hidden.components.OfType<MonoBehaviour>()) script.onEnableCalled = false;
         }
 
         public T AddComponent<T>() where T : Component, new()

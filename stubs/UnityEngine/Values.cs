@@ -20,17 +20,6 @@ namespace UnityEngine
         public override string ToString() => Invariant($"({x:0.00}, {y:0.00}, {z:0.00})");
     }
 
-    public struct Vector2
-    {
-        public float x, y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
-    }
-
     public struct Quaternion
     {
         public static Quaternion identity => new Quaternion();
