@@ -25,8 +25,9 @@ namespace UnityEngine
         {
             activeSelf = value;
             // As in Unity, the scripts of what is hidden get OnEnable again when it is shown.
-            foreach (GameObject hidden in Engine.objects.Where(o => !o.activeInHierarchy))
-                foreach (MonoBehaviour script in hidden.components.OfType<MonoBehaviour>()) script.onEnableCalled = false;
+            if (!value)
+                foreach (GameObject hidden in Engine.objects.Where(o => !o.activeInHierarchy))
+                    foreach (MonoBehaviour script in hidden.components.OfType<MonoBehaviour>()) script.onEnableCalled = false;
         }
 
         public T AddComponent<T>() where T : Component, new()
