@@ -103,9 +103,7 @@ public class GuiManager : MonoBehaviour
         _tempGPC = GameObject.FindObjectOfType<GamePlayController>();
 
         // activate the power meter
-        UIControl _scrUIControl;
-        _scrUIControl = GameObject.FindObjectOfType<UIControl>();
-        _scrUIControl.BoostProgressBar.SetActive(true);
+        GameObject.FindObjectOfType<UIControl>().BoostProgressBar.SetActive(true);
 
         BoostPBControl _scrBPBC;
         _scrBPBC = GameObject.FindObjectOfType<BoostPBControl>();
@@ -176,9 +174,7 @@ public class GuiManager : MonoBehaviour
 
 
         // activate the power meter
-        UIControl _scrUIControl;
-        _scrUIControl = GameObject.FindObjectOfType<UIControl>();
-        _scrUIControl.BoostProgressBar.SetActive(true);
+        GameObject.FindObjectOfType<UIControl>().BoostProgressBar.SetActive(true);
 
         BoostPBControl _scrBPBC;
         _scrBPBC = GameObject.FindObjectOfType<BoostPBControl>();
