@@ -5,7 +5,7 @@ using Xunit;
 // The scripts and the engine keep static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class Level01Tests
 {
     readonly Level01 scene;
     readonly GuiManager gui;
@@ -15,7 +15,7 @@ public class JobTests
 
     // Each test starts a new run: the engine's state and the game's static state anew, Level01 built and
     // its first frame run, as the example does.
-    public JobTests()
+    public Level01Tests()
     {
         Engine.Reset();
         typeof(StaticValue).TypeInitializer.Invoke(null, null);
